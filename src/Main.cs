@@ -1220,6 +1220,14 @@ namespace ixtevik
             }
 
             // 目印になる星を表示
+            if (String.IsNullOrEmpty(this.cStars.sMarkStar) == false)
+            {
+                this.cStars.GetStar(ptCenter, nRadius / 2d, this.cStars.sMarkStar);
+                if (this.cStars.starX != -9999 && this.cStars.dViewZ >= 0)
+                {
+                    g.DrawEllipse(Pens.Red, this.cStars.starX - 7, this.cStars.starY - 7, 14, 14);
+                }
+            }
             this.cStars.sMarkStar = "";
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CsJTime;
-using CsXParameters;
 
 namespace ixtevik
 {
@@ -350,7 +348,7 @@ namespace ixtevik
             // Twenty degrees of latitude fill half the height. With a height of 65, half is 32
             // after integer division, so +10° lands 16 px above the centre.
             pPos.Y = rect.Height / 2 - (float)dAngleB * (rect.Height / 2) / 20f;
-            cMercury.Draw(g, pPos.X, pPos.Y, 0.72, Color.Cyan, 5.0);
+            cMercury.Draw(g, pPos.X, pPos.Y, 0.72, Color.Cyan, 5.0f);
             g.DrawString("水", font, Brushes.DarkOrange, pPos.X - 4, pPos.Y + 8);
             dAngleL = cVenus.dViewAngleLong * 12.0 / Math.PI;
             dAngleB = cVenus.dViewAngleLati * 180.0 / Math.PI;
@@ -361,7 +359,7 @@ namespace ixtevik
                 dAngle = dAngleL - 24.0 - dAngle1;
             pPos.X = rect.Width / 2 - (float)dAngle * (rect.Width / 2) / 12f;
             pPos.Y = rect.Height / 2 - (float)dAngleB * (rect.Height / 2) / 20f;
-            cVenus.Draw(g, pPos.X, pPos.Y, 0.28, Color.Gold, 10.0);
+            cVenus.Draw(g, pPos.X, pPos.Y, 0.28, Color.Gold, 10.0f);
             g.DrawString("金", font, Brushes.DarkOrange, pPos.X - 4, pPos.Y + 12);
             dAngleL = cMars.dViewAngleLong * 12.0 / Math.PI;
             dAngleB = cMars.dViewAngleLati * 180.0 / Math.PI;
@@ -372,7 +370,7 @@ namespace ixtevik
                 dAngle = dAngleL - 24.0 - dAngle1;
             pPos.X = rect.Width / 2 - (float)dAngle * (rect.Width / 2) / 12f;
             pPos.Y = rect.Height / 2 - (float)dAngleB * (rect.Height / 2) / 20f;
-            cMars.Draw(g, pPos.X, pPos.Y, 0.52, Color.Red, 8.0);
+            cMars.Draw(g, pPos.X, pPos.Y, 0.52, Color.Red, 8.0f);
             g.DrawString("火", font, Brushes.DarkOrange, pPos.X - 4, pPos.Y + 10);
             dAngleL = cJupiter.dViewAngleLong * 12.0 / Math.PI;
             dAngleB = cJupiter.dViewAngleLati * 180.0 / Math.PI;
