@@ -360,14 +360,14 @@ namespace ixtevik
             if (DateTime.TryParse(txtSDate.Text.Substring(0, 4) + "/" + txtSDate.Text.Substring(5, 2) + "/" + txtSDate.Text.Substring(8, 2), out dtStart) == false ||
                 DateTime.TryParse(txtEDate.Text.Substring(0, 4) + "/" + txtEDate.Text.Substring(5, 2) + "/" + txtEDate.Text.Substring(8, 2), out dtEnd) == false)
             {
-                MessageBox.Show("期間が入力されていないか、ミスがあります。");
                 bDrawOK = false;
+                MessageBox.Show("期間が入力されていないか、ミスがあります。");
             }
 
             if (int.TryParse(txtInterval.Text, out nInterval) == false)
             {
-                MessageBox.Show("間隔が入力されていないか、ミスがあります。");
                 bDrawOK = false;
+                MessageBox.Show("間隔が入力されていないか、ミスがあります。");
             }
             panView.Invalidate();
         }
