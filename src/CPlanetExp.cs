@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace ixtevik
 {
     /// <summary>
-    /// Month table of when the planet chosen in the drop-down is up. A click on the table puts that date
-    /// and time in the nSelected fields, sets bSelected and closes.
+    /// Month table of when the planet chosen in the drop-down is up. A click on the table puts
+    /// that date and time in the nSelected fields, sets bSelected and closes.
     /// </summary>
     public class CPlanetExp : CSyutuBotu
     {
