@@ -1565,6 +1565,7 @@ namespace ixtevik
         private void btnStarExp_Click(object sender, EventArgs e)
         {
             this.SoukinMessage();
+            if (this.IsDisposed) return;
 
             DateTime wDtParent;
             if(DateTime.TryParse(this.txtDate.Text, out wDtParent) == false)
@@ -1628,6 +1629,7 @@ namespace ixtevik
         private void btnPlanetExp_Click(object sender, EventArgs e)
         {
             this.SoukinMessage();
+            if (this.IsDisposed) return;
 
             CPlanetExp f1 = new CPlanetExp();
             DateTime wDtParent;
@@ -1667,6 +1669,7 @@ namespace ixtevik
         private void btnMoonExp_Click(object sender, EventArgs e)
         {
             this.SoukinMessage();
+            if (this.IsDisposed) return;
 
             MoonExp f1 = new MoonExp();
             DateTime wDtParent;
@@ -1747,6 +1750,7 @@ namespace ixtevik
         private void btnPlanetsView_Click(object sender, EventArgs e)
         {
             this.SoukinMessage();
+            if (this.IsDisposed) return;
 
             PlanetsView f1 = new PlanetsView();
             DateTime wDtParent;
@@ -1911,6 +1915,7 @@ namespace ixtevik
         private void btnPlanetMove_Click(object sender, EventArgs e)
         {
             this.SoukinMessage();
+            if (this.IsDisposed) return;
 
             PlanetMove f1 = new PlanetMove();
             f1.cMercury = this.cMercury;

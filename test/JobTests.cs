@@ -266,8 +266,7 @@ namespace ixtevik.Tests
             Assert.False(m.IsDisposed);
             Ui.Drive(() => Ui.Click(m, "btnPlanetsView"),
                 Ui.Says(Ui.Shareware),
-                Ui.Says("送金を促すメッセージが、起動してから５回表示されましたので、終了します。"),
-                f => f.Close());
+                Ui.Says("送金を促すメッセージが、起動してから５回表示されましたので、終了します。"));
             Assert.True(m.IsDisposed);
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -110,13 +109,13 @@ namespace ixtevik.Tests
 
         /// <summary>
         /// Runs action, and answers each form that opens meanwhile with the next step, in order,
-        /// from a timer as a user at the screen would. Fails if a step is left over.
+        /// from a timer as a user at the screen would. Fails if a step is left over, or if a form
+        /// opens that no step is left for.
         /// </summary>
         public static void Drive(Action action, params Action<Form>[] steps)
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Stopwatch sw = Stopwatch.StartNew();
             Exception error = null;
             Timer t = new Timer();
             t.Interval = 100;
@@ -129,8 +128,11 @@ namespace ixtevik.Tests
                     try { queue.Dequeue()(top); }
                     catch (Exception ex) { error = error ?? ex; top.Close(); }
                 }
-                else if (top != null && sw.Elapsed.TotalSeconds > 60)
+                else if (top != null)
                 {
+                    // A form that no step waits for: a fault of the program.
+                    seen.Add(top);
+                    error = error ?? new Exception("unexpected form: " + (Message(top) ?? top.Name));
                     top.Close();
                 }
             };
