@@ -75,6 +75,7 @@ namespace ixtevik
                     }
                 }
             }
+            p.Dispose();
         }
         public void ProtRed(Graphics g, Point c, double r)
         {

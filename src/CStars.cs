@@ -422,6 +422,7 @@ namespace ixtevik
                     g.DrawLine(Pens.DarkMagenta, dx1, dy1, dx2, dy2);
                 }
             }
+            f.Dispose();
         }
 
         /// <summary>

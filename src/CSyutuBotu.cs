@@ -444,6 +444,7 @@ namespace ixtevik
                                 rc.Height);
             }
             g.DrawRectangle(Pens.Black, 0, 0, rc.Width - 1, rc.Height - 1);
+            fo.Dispose();
         }
 
         /// <summary>

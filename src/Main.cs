@@ -1063,7 +1063,7 @@ namespace ixtevik
                 double at2 = Math.Atan2(y2,x2);
 
                 double at12 = at1-at2;
-                if(at12>Math.PI)
+                if(Math.Abs(at12)>Math.PI)
                 {
                     at12 = -at12;
                 }
@@ -1095,6 +1095,7 @@ namespace ixtevik
                     g.FillEllipse(pp.Brush, x - 8, y - 8, 16, 16);
 
                     g.FillPolygon(Brushes.LightGray, pt);
+                    pp.Dispose();
             }
 
 
@@ -1229,6 +1230,11 @@ namespace ixtevik
                 }
             }
             this.cStars.sMarkStar = "";
+            fs.Dispose();
+            fsm.Dispose();
+            ppp.Dispose();
+            p.Dispose();
+            rgn.Dispose();
         }
 
         private void panelStars_Resize(object sender, System.EventArgs e)

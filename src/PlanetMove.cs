@@ -211,6 +211,7 @@ namespace ixtevik
             {
                 PlanetProcessCommon(cPluto, "冥王星", Pens.Gray, font, g, rc, dScaleX, dScaleY, 0.0);
             }
+            font.Dispose();
         }
         /// <summary>
         /// 惑星の描画共通処理
@@ -407,6 +408,7 @@ namespace ixtevik
                     // disabled.
                     nScale = 1;
                     nScrPos = 0;
+                    hscBar.Value = 0;
                     
                     SetScrYPos();
 

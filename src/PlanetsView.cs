@@ -86,6 +86,7 @@ namespace ixtevik
             // 日付取得
             if (!GetMJD("2000/01/01 09:00:00", txtDate.Text, "00:00:00"))
             {
+                font.Dispose();
                 return;
             }
 
@@ -110,6 +111,7 @@ namespace ixtevik
             pPos = cMars.PlanetiView(g, rect, dScale);
             g.DrawString("火星", font, Brushes.DarkOrange, pPos.X - 8, pPos.Y + 8);
             g.FillEllipse(Brushes.Red, pPos.X - 2, pPos.Y - 2, 5, 5);
+            font.Dispose();
         }
 
         // 外惑星描画
@@ -139,6 +141,7 @@ namespace ixtevik
             // 日付取得
             if (!GetMJD("2000/01/01 09:00:00", txtDate.Text, "00:00:00"))
             {
+                font.Dispose();
                 return;
             }
 
@@ -167,6 +170,7 @@ namespace ixtevik
             pPos = cPluto.PlanetiView(g, rect, dScale);
             g.DrawString("冥王星", font, Brushes.DarkOrange, pPos.X - 12, pPos.Y + 8);
             g.FillEllipse(Brushes.Gray, pPos.X - 2, pPos.Y - 2, 5, 5);
+            font.Dispose();
         }
 
         // 描画更新
@@ -277,6 +281,7 @@ namespace ixtevik
             // 日付取得
             if (!System.DateTime.TryParse(txtDate.Text, out this.dtParent))
             {
+                this.DialogResult = DialogResult.None;
                 return;
             }
         }
@@ -303,6 +308,7 @@ namespace ixtevik
             // 日付取得
             if (!GetMJD("2000/01/01 09:00:00", txtDate.Text, "00:00:00"))
             {
+                font.Dispose();
                 return;
             }
 
@@ -428,6 +434,7 @@ namespace ixtevik
             pPos.Y = rect.Height / 2 - (float)dAngleB * (rect.Height / 2) / 20f;
             g.DrawString("冥", font, Brushes.DarkOrange, pPos.X - 4, pPos.Y + 8);
             g.FillEllipse(Brushes.Gray, pPos.X - 2, pPos.Y - 2, 5, 5);
+            font.Dispose();
         }
 
         #region 自動生成部

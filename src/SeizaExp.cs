@@ -232,11 +232,10 @@ namespace ixtevik
             Rectangle rc;
             Graphics gr;
 
-            rc = e.ClipRectangle;
+            rc = panSeiza.ClientRectangle;
             gr = e.Graphics;
 
-            // Only the clip rectangle is cleared and passed on, so a partial repaint redraws just
-            // the invalidated area.
+            // The whole panel is cleared and passed on, so a partial repaint keeps the same layout.
             gr.FillRectangle(Brushes.Black, rc);
 
             // Nothing is drawn until a constellation is chosen; the panel stays black.

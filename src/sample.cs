@@ -134,10 +134,7 @@ namespace ixtevik
 			double	dT, dT_old;	
 			double dF;
 
-			// tds is already in radians from the line above, so this second multiply by PI/180
-			// shrinks it near zero; the anomaly here ends up measured almost from the mean
-			// longitude itself, unlike CalcRevolutionAngle2.
-			dF = ( dRevolutionAngle - tds * Math.PI / 180 );	//	近日点に対する差
+			dF = ( dRevolutionAngle - tds );	//	近日点に対する差
 			dT_old = dT = dF;
 			for(;;)
 			{
@@ -219,9 +216,7 @@ namespace ixtevik
 				while( tds < 0 )
 					tds += Math.PI * 2.0;		//	ここで一回転足して数値をプラスで正規化
 
-				// tds is in radians already, so the extra PI/180 makes its contribution to the
-				// longitude very small.
-				dLongitude = Math.Atan2( dCosLong , dSinLong ) + tds * Math.PI / 180;	//	黄経
+				dLongitude = Math.Atan2( dCosLong , dSinLong ) + tds;	//	黄経
 
 
 				double tss = ( dShoukou + dShoukou1 * dMJD + dShoukou2 - dShoukou3 * dMJD*dMJD + dShoukou4 - dShoukou5 * dMJD*dMJD*dMJD) * Math.PI / 180;	//	昇交点
@@ -232,9 +227,7 @@ namespace ixtevik
 				while( tss < 0 )
 					tss += Math.PI * 2.0;		//	ここで一回転足して数値をプラスで正規化
 
-				// The node angle tss gets the same second PI/180 scaling, so in practice dLatitude
-				// tracks dLongitude.
-				dLatitude = dLongitude - tss * Math.PI / 180;						//	軌道で回転
+				dLatitude = dLongitude - tss;						//	軌道で回転
 
 
 				dR = Math.Sqrt( dSinLong * dSinLong + dCosLong * dCosLong );
@@ -316,8 +309,7 @@ namespace ixtevik
 			y = - dCosLati * dRadius * Math.Sin( dLongitude );
 
 			ptPointf.X = (float)( rc.Width / 2.0 + x * rc.Width / 2 * dScale );
-			// Y also uses rc.Width, which assumes a square drawing area.
-			ptPointf.Y = (float)( rc.Width / 2.0 + y * rc.Width / 2 * dScale );
+			ptPointf.Y = (float)( rc.Height / 2.0 + y * rc.Height / 2 * dScale );
 			return ptPointf;
 		}
 
@@ -362,6 +354,8 @@ namespace ixtevik
 			ptS[8].X = ptS[0].X;
 			ptS[8].Y = ptS[0].Y;
 			g.FillPolygon( pen.Brush, ptS) ;
+			pen.Dispose();
+			black.Dispose();
 		}
 
 		public CPlanet()
@@ -424,6 +418,7 @@ namespace ixtevik
 				}
 
 			}
+			f.Dispose();
 		}
 
 
@@ -450,6 +445,7 @@ namespace ixtevik
 				g.DrawString( sName, f , System.Drawing.Brushes.DarkGreen, x , y);
 
 			}
+			f.Dispose();
 		}
 
 		public CNames()

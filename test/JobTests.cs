@@ -123,6 +123,11 @@ namespace ixtevik.Tests
                     Panel p = Ui.Get<Panel>(f, "panSeiza");
                     Ui.Paint(p);
                     CStar s = Ui.Get<ArrayList>(m.cStars, "alOneStars").Cast<CStar>().Single(c => c.sName == "αオリオン");
+                    // The closing drop-down repaints only the part of the panel that it covered.
+                    using (Graphics g = Graphics.FromImage(new Bitmap(p.Width, p.Height)))
+                    {
+                        Ui.Raise(p, "OnPaint", new PaintEventArgs(g, new Rectangle(100, 0, 150, 100)));
+                    }
                     Ui.Mouse(p, "OnMouseMove", s.dDispX + 3, s.dDispY - 2);
                     Assert.Equal("αオリオン", Ui.Get<Label>(f, "lblStarName").Text);
                     Ui.Mouse(p, "OnMouseDown", s.dDispX + 3, s.dDispY - 2);
@@ -198,6 +203,13 @@ namespace ixtevik.Tests
                     Assert.True(Ui.Count(Ui.Paint(Ui.Get<Panel>(f, "panInPlanet")), Color.SkyBlue) > 0);
                     Ui.Paint(Ui.Get<Panel>(f, "panOutPlanet"));
                     Ui.Paint(Ui.Get<Panel>(f, "panView"));
+                    // OK with a date left incomplete hands no date back.
+                    MaskedTextBox txtDate = Ui.Get<MaskedTextBox>(f, "txtDate");
+                    string sDate = txtDate.Text;
+                    txtDate.Text = "2027年12月";
+                    Ui.Click(f, "btnOK");
+                    Assert.Equal(DialogResult.None, f.DialogResult);
+                    txtDate.Text = sDate;
                     Ui.Click(f, "btnOK");
                 });
 

@@ -88,7 +88,7 @@ namespace ixtevik.Tests
         }
 
         [Fact]
-        public void CPlanet_SolvesKeplerAndFindsJupiterFromEarth()
+        public void CPlanet_SolvesKeplerAndFindsJupiterAndTheMoonFromEarth()
         {
             CPlanet p = new CPlanet();
             p.dRevolutionCycle = 365.2422;
@@ -105,6 +105,18 @@ namespace ixtevik.Tests
             double dLong = (m.cJupiter.dViewAngleLong * 180 / Math.PI + 360) % 360;
             Assert.InRange(dLong, 146.7 - 2, 146.7 + 2);
             m.Close();
+
+            // 2026-12-04 21:00 JST: the Moon stands 4.3° south of the ecliptic.
+            m = Ui.Start("2026年12月04日", "21時00分");
+            Ui.Paint(Ui.Get<Panel>(m, "panelStars"));
+            Assert.InRange(m.cMoon.dViewAngleLati * 180 / Math.PI, -4.3 - 1.5, -4.3 + 1.5);
+            m.Close();
+
+            // On a panel that is not square the planet sits on the orbit's centre line.
+            p.dRadius = 1;
+            p.dKinnichi = 0;
+            p.dRsinnAngle = 0;
+            Assert.Equal(50, p.PlanetiView(null, new Rectangle(0, 0, 300, 100), 0.5).Y);
         }
 
         [Fact]
