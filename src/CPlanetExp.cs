@@ -145,7 +145,6 @@ namespace ixtevik
 
         private void cboPlanet_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Main hands the 19 AU orbit in as cUranus and the 30 AU orbit as cNeptune.
             switch (cboPlanet.SelectedIndex)
             {
                 case 0: cPlanet = cMercury; break;

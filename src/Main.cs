@@ -29,8 +29,8 @@ namespace ixtevik
         public CPlanet cMars = new CPlanet();
         public CPlanet cJupiter = new CPlanet();
         public CPlanet cSaturn = new CPlanet();
-        public CPlanet cUranus = new CPlanet();
         public CPlanet cNeptune = new CPlanet();
+        public CPlanet cUranus = new CPlanet();
         public CPlanet cPluto = new CPlanet();
         public CPlanet cMoon = new CPlanet();
 
@@ -753,23 +753,23 @@ namespace ixtevik
 
 
             // 天王星
-            cNeptune.dRadius = 19.18797948;
-            cNeptune.dRisin = 0.0468574;
-            cNeptune.dKinten = 314.20276625;
-            cNeptune.dShoukou = 73.96250215;
-            cNeptune.dKeisha = 0.77298127;
-            cNeptune.dKinnichi = 172.43404441;
-            cNeptune.dRevolutionCycle = 30688.3801284;
+            cUranus.dRadius = 19.18797948;
+            cUranus.dRisin = 0.0468574;
+            cUranus.dKinten = 314.20276625;
+            cUranus.dShoukou = 73.96250215;
+            cUranus.dKeisha = 0.77298127;
+            cUranus.dKinnichi = 172.43404441;
+            cUranus.dRevolutionCycle = 30688.3801284;
 
 
             // 海王星
-            cUranus.dRadius = 30.06952752;
-            cUranus.dRisin = 0.00895439;
-            cUranus.dKinten = 304.22289287;
-            cUranus.dShoukou = 131.78635853;
-            cUranus.dKeisha = 1.7700552;
-            cUranus.dKinnichi = 46.68158724;
-            cUranus.dRevolutionCycle = 60182.4182628;
+            cNeptune.dRadius = 30.06952752;
+            cNeptune.dRisin = 0.00895439;
+            cNeptune.dKinten = 304.22289287;
+            cNeptune.dShoukou = 131.78635853;
+            cNeptune.dKeisha = 1.7700552;
+            cNeptune.dKinnichi = 46.68158724;
+            cNeptune.dRevolutionCycle = 60182.4182628;
 
 
             // 冥王星
@@ -1023,8 +1023,8 @@ namespace ixtevik
             this.cMars.CalcRevolutionAngle2(this.dMJD);
             this.cJupiter.CalcRevolutionAngle2(this.dMJD);
             this.cSaturn.CalcRevolutionAngle2(this.dMJD);
-            this.cNeptune.CalcRevolutionAngle2(this.dMJD);
             this.cUranus.CalcRevolutionAngle2(this.dMJD);
+            this.cNeptune.CalcRevolutionAngle2(this.dMJD);
             this.cPluto.CalcRevolutionAngle2(this.dMJD);
             this.cMoon.CalcRevolutionAngleMoon(this.dMJDMoon);
 
@@ -1035,8 +1035,8 @@ namespace ixtevik
             this.cMars.CalcAngle(this.cEarth);
             this.cJupiter.CalcAngle(this.cEarth);
             this.cSaturn.CalcAngle(this.cEarth);
-            this.cNeptune.CalcAngle(this.cEarth);
             this.cUranus.CalcAngle(this.cEarth);
+            this.cNeptune.CalcAngle(this.cEarth);
             this.cPluto.CalcAngle(this.cEarth);
             this.cMoon.CalcAngleMoon(this.dMJDMoon);
 
@@ -1176,9 +1176,9 @@ namespace ixtevik
                 g.FillEllipse(Brushes.BurlyWood, x - 7, y - 2, 15, 4);
             }
 
-            // 海王星
-            a1 = this.cNeptune.dViewAngleLong*12/Math.PI;
-            b1 = this.cNeptune.dViewAngleLati*180/Math.PI;
+            // 天王星
+            a1 = this.cUranus.dViewAngleLong*12/Math.PI;
+            b1 = this.cUranus.dViewAngleLati*180/Math.PI;
 
             this.cEarth.GetAbs3DPosY(a1, b1);
             this.cEarth.GetView3DPos();
@@ -1190,9 +1190,9 @@ namespace ixtevik
                 g.FillEllipse(Brushes.LawnGreen, x - 3, y - 3, 7, 7);
             }
 
-            // 天王星
-            a1 = this.cUranus.dViewAngleLong*12/Math.PI;
-            b1 = this.cUranus.dViewAngleLati*180/Math.PI;
+            // 海王星
+            a1 = this.cNeptune.dViewAngleLong*12/Math.PI;
+            b1 = this.cNeptune.dViewAngleLati*180/Math.PI;
 
             this.cEarth.GetAbs3DPosY(a1, b1);
 
@@ -1660,8 +1660,8 @@ namespace ixtevik
             f1.cMars = this.cMars;
             f1.cJupiter = this.cJupiter;
             f1.cSaturn = this.cSaturn;
-            f1.cNeptune = this.cUranus;
-            f1.cUranus = this.cNeptune;
+            f1.cNeptune = this.cNeptune;
+            f1.cUranus = this.cUranus;
             f1.cPluto = this.cPluto;
             f1.ShowDialog();
             if(f1.bSelected == true)
@@ -1769,8 +1769,8 @@ namespace ixtevik
                 f1.cMars = this.cMars;
                 f1.cJupiter = this.cJupiter;
                 f1.cSaturn = this.cSaturn;
-                f1.cNeptune = this.cNeptune;
                 f1.cUranus = this.cUranus;
+                f1.cNeptune = this.cNeptune;
                 f1.cPluto = this.cPluto;
                 if (f1.ShowDialog() == DialogResult.OK)
                 {
@@ -1930,8 +1930,8 @@ namespace ixtevik
             f1.cMars = this.cMars;
             f1.cJupiter = this.cJupiter;
             f1.cSaturn = this.cSaturn;
-            f1.cUranus = this.cUranus;
             f1.cNeptune = this.cNeptune;
+            f1.cUranus = this.cUranus;
             f1.cPluto = this.cPluto;
             f1.cLines = this.cLines;
             f1.cStars = this.cStars;

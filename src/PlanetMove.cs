@@ -33,11 +33,11 @@ namespace ixtevik
         /// <summary>
         /// 表示する天王星の属性を指定
         /// </summary>
-        public CPlanet cNeptune;
+        public CPlanet cUranus;
         /// <summary>
         /// 表示する海王星の属性を指定
         /// </summary>
-        public CPlanet cUranus;
+        public CPlanet cNeptune;
         /// <summary>
         /// 表示する冥王星の属性を指定
         /// </summary>
@@ -69,8 +69,8 @@ namespace ixtevik
         private System.Windows.Forms.CheckBox chkMars;
         private System.Windows.Forms.CheckBox chkJupiter;
         private System.Windows.Forms.CheckBox chkSaturn;
-        private System.Windows.Forms.CheckBox chkNeptune;
         private System.Windows.Forms.CheckBox chkUranus;
+        private System.Windows.Forms.CheckBox chkNeptune;
         private System.Windows.Forms.CheckBox chkPluto;
         private System.Windows.Forms.HScrollBar hscBar;
         private System.Windows.Forms.Label label6;
@@ -197,14 +197,14 @@ namespace ixtevik
                 PlanetProcessCommon(cSaturn, "土星", Pens.BurlyWood, font, g, rc, dScaleX, dScaleY, 0.0);
             }
             // 天王星の描画
-            if (chkNeptune.Checked == true)
-            {
-                PlanetProcessCommon(cNeptune, "天王星", Pens.LawnGreen, font, g, rc, dScaleX, dScaleY, 0.0);
-            }
-            // 海王星の描画
             if (chkUranus.Checked == true)
             {
-                PlanetProcessCommon(cUranus, "海王星", Pens.LightBlue, font, g, rc, dScaleX, dScaleY, 0.0);
+                PlanetProcessCommon(cUranus, "天王星", Pens.LawnGreen, font, g, rc, dScaleX, dScaleY, 0.0);
+            }
+            // 海王星の描画
+            if (chkNeptune.Checked == true)
+            {
+                PlanetProcessCommon(cNeptune, "海王星", Pens.LightBlue, font, g, rc, dScaleX, dScaleY, 0.0);
             }
             // 冥王星の描画
             if (chkPluto.Checked == true)
@@ -556,8 +556,8 @@ namespace ixtevik
             this.chkMars = new System.Windows.Forms.CheckBox();
             this.chkJupiter = new System.Windows.Forms.CheckBox();
             this.chkSaturn = new System.Windows.Forms.CheckBox();
-            this.chkNeptune = new System.Windows.Forms.CheckBox();
             this.chkUranus = new System.Windows.Forms.CheckBox();
+            this.chkNeptune = new System.Windows.Forms.CheckBox();
             this.chkPluto = new System.Windows.Forms.CheckBox();
             this.hscBar = new System.Windows.Forms.HScrollBar();
             this.label6 = new System.Windows.Forms.Label();
@@ -712,25 +712,25 @@ namespace ixtevik
             this.chkSaturn.Text = "土星";
             this.chkSaturn.UseVisualStyleBackColor = true;
             // 
-            // chkNeptune
-            // 
-            this.chkNeptune.AutoSize = true;
-            this.chkNeptune.Location = new System.Drawing.Point(329, 40);
-            this.chkNeptune.Name = "chkNeptune";
-            this.chkNeptune.Size = new System.Drawing.Size(60, 16);
-            this.chkNeptune.TabIndex = 17;
-            this.chkNeptune.Text = "天王星";
-            this.chkNeptune.UseVisualStyleBackColor = true;
-            // 
             // chkUranus
             // 
             this.chkUranus.AutoSize = true;
-            this.chkUranus.Location = new System.Drawing.Point(388, 40);
+            this.chkUranus.Location = new System.Drawing.Point(329, 40);
             this.chkUranus.Name = "chkUranus";
             this.chkUranus.Size = new System.Drawing.Size(60, 16);
-            this.chkUranus.TabIndex = 18;
-            this.chkUranus.Text = "海王星";
+            this.chkUranus.TabIndex = 17;
+            this.chkUranus.Text = "天王星";
             this.chkUranus.UseVisualStyleBackColor = true;
+            // 
+            // chkNeptune
+            // 
+            this.chkNeptune.AutoSize = true;
+            this.chkNeptune.Location = new System.Drawing.Point(388, 40);
+            this.chkNeptune.Name = "chkNeptune";
+            this.chkNeptune.Size = new System.Drawing.Size(60, 16);
+            this.chkNeptune.TabIndex = 18;
+            this.chkNeptune.Text = "海王星";
+            this.chkNeptune.UseVisualStyleBackColor = true;
             // 
             // chkPluto
             // 
@@ -782,8 +782,8 @@ namespace ixtevik
             this.Controls.Add(this.label6);
             this.Controls.Add(this.hscBar);
             this.Controls.Add(this.chkPluto);
-            this.Controls.Add(this.chkUranus);
             this.Controls.Add(this.chkNeptune);
+            this.Controls.Add(this.chkUranus);
             this.Controls.Add(this.chkSaturn);
             this.Controls.Add(this.chkJupiter);
             this.Controls.Add(this.chkMars);

@@ -21,8 +21,8 @@ namespace ixtevik
         public CPlanet cMars;
         public CPlanet cJupiter;
         public CPlanet cSaturn;
-        public CPlanet cUranus;
         public CPlanet cNeptune;
+        public CPlanet cUranus;
         public CPlanet cPluto;
 
 
@@ -134,8 +134,8 @@ namespace ixtevik
             // 軌道描画
             cJupiter.ProtOrbit(g, rect, dScale);
             cSaturn.ProtOrbit(g, rect, dScale);
-            cNeptune.ProtOrbit(g, rect, dScale);
             cUranus.ProtOrbit(g, rect, dScale);
+            cNeptune.ProtOrbit(g, rect, dScale);
             cPluto.ProtOrbit(g, rect, dScale);
 
             // 日付取得
@@ -148,8 +148,8 @@ namespace ixtevik
             // 公転角度計算
             cJupiter.CalcRevolutionAngle2(dMJD);
             cSaturn.CalcRevolutionAngle2(dMJD);
-            cNeptune.CalcRevolutionAngle2(dMJD);
             cUranus.CalcRevolutionAngle2(dMJD);
+            cNeptune.CalcRevolutionAngle2(dMJD);
             cPluto.CalcRevolutionAngle2(dMJD);
 
             // 惑星位置描画
@@ -161,10 +161,10 @@ namespace ixtevik
             g.FillEllipse(Brushes.BurlyWood, pPos.X - 3, pPos.Y - 3, 7, 7);
             // A flat ellipse, 15 by 4, laid across the 7 px disc to draw the ring.
             g.FillEllipse(Brushes.BurlyWood, pPos.X - 7, pPos.Y - 2, 15, 4);
-            pPos = cNeptune.PlanetiView(g, rect, dScale);
+            pPos = cUranus.PlanetiView(g, rect, dScale);
             g.DrawString("天王星", font, Brushes.DarkOrange, pPos.X - 12, pPos.Y + 8);
             g.FillEllipse(Brushes.LawnGreen, pPos.X - 3, pPos.Y - 3, 7, 7);
-            pPos = cUranus.PlanetiView(g, rect, dScale);
+            pPos = cNeptune.PlanetiView(g, rect, dScale);
             g.DrawString("海王星", font, Brushes.DarkOrange, pPos.X - 12, pPos.Y + 8);
             g.FillEllipse(Brushes.LightBlue, pPos.X - 3, pPos.Y - 3, 7, 7);
             pPos = cPluto.PlanetiView(g, rect, dScale);
@@ -319,8 +319,8 @@ namespace ixtevik
             cMars.CalcRevolutionAngle2(dMJD);
             cJupiter.CalcRevolutionAngle2(dMJD);
             cSaturn.CalcRevolutionAngle2(dMJD);
-            cNeptune.CalcRevolutionAngle2(dMJD);
             cUranus.CalcRevolutionAngle2(dMJD);
+            cNeptune.CalcRevolutionAngle2(dMJD);
             cPluto.CalcRevolutionAngle2(dMJD);
             // CalcAngle takes cEarth, so every planet's revolution angle, Earth's included, is
             // computed before this point. Moving these calls above that would use the angles of
@@ -330,8 +330,8 @@ namespace ixtevik
             cMars.CalcAngle(cEarth);
             cJupiter.CalcAngle(cEarth);
             cSaturn.CalcAngle(cEarth);
-            cNeptune.CalcAngle(cEarth);
             cUranus.CalcAngle(cEarth);
+            cNeptune.CalcAngle(cEarth);
             cPluto.CalcAngle(cEarth);
 
             // Converts Earth's revolution angle, turned by half a circle, from radians to hours,
@@ -401,8 +401,8 @@ namespace ixtevik
             g.DrawString("土", font, Brushes.DarkOrange, pPos.X - 4, pPos.Y + 8);
             g.FillEllipse(Brushes.BurlyWood, pPos.X - 3, pPos.Y - 3, 7, 7);
             g.FillEllipse(Brushes.BurlyWood, pPos.X - 7, pPos.Y - 2, 15, 4);
-            dAngleL = cNeptune.dViewAngleLong * 12.0 / Math.PI;
-            dAngleB = cNeptune.dViewAngleLati * 180.0 / Math.PI;
+            dAngleL = cUranus.dViewAngleLong * 12.0 / Math.PI;
+            dAngleB = cUranus.dViewAngleLati * 180.0 / Math.PI;
             dAngle = dAngleL - dAngle1;
             if (dAngle < -12.0)
                 dAngle = dAngleL - (dAngle1 - 24.0);
@@ -412,8 +412,8 @@ namespace ixtevik
             pPos.Y = rect.Height / 2 - (float)dAngleB * (rect.Height / 2) / 20f;
             g.DrawString("天", font, Brushes.DarkOrange, pPos.X - 4, pPos.Y + 8);
             g.FillEllipse(Brushes.LawnGreen, pPos.X - 3, pPos.Y - 3, 7, 7);
-            dAngleL = cUranus.dViewAngleLong * 12.0 / Math.PI;
-            dAngleB = cUranus.dViewAngleLati * 180.0 / Math.PI;
+            dAngleL = cNeptune.dViewAngleLong * 12.0 / Math.PI;
+            dAngleB = cNeptune.dViewAngleLati * 180.0 / Math.PI;
             dAngle = dAngleL - dAngle1;
             if (dAngle < -12.0)
                 dAngle = dAngleL - (dAngle1 - 24.0);
