@@ -239,18 +239,17 @@ namespace ixtevik
             int nNameLength, nOtherLen;
 
             bool bFLag = true;
-            double w, dViewPointH, dViewPointX;
+            double w, dViewPointH, dViewPointY;
             double sX, sY, gX, gY;
             int iX, iY, iWrk;
             Font f = new Font("ＭＳ ゴシック", 8.0F);
 
-            // The names are crossed: dMinY and dMaxX hold the X range, and dMinX and dMaxY hold
-            // the Y range. The starting values are outside the reachable ranges, so the first
-            // member always replaces them.
-            dMinY = 24;
-            dMaxY = 90;
+            // The starting values are outside the reachable ranges, so the first member always
+            // replaces them.
+            dMinX = 24;
+            dMinY = 90;
             dMaxX = 0;
-            dMinX = -90;
+            dMaxY = -90;
 
             nNameLength = sName.Length;
 
@@ -272,11 +271,11 @@ namespace ixtevik
                             bFLag = false;
                         }
                         dViewPointH = GetPoleViewH(dViewPointH);
-                        dViewPointX = -((CStar)alStars[i]).dLatitude;
+                        dViewPointY = -((CStar)alStars[i]).dLatitude;
                         if (dMaxX < dViewPointH) dMaxX = dViewPointH;
-                        if (dMinX < dViewPointX) dMinX = dViewPointX;
-                        if (dMinY > dViewPointH) dMinY = dViewPointH;
-                        if (dMaxY > dViewPointX) dMaxY = dViewPointX;
+                        if (dMaxY < dViewPointY) dMaxY = dViewPointY;
+                        if (dMinX > dViewPointH) dMinX = dViewPointH;
+                        if (dMinY > dViewPointY) dMinY = dViewPointY;
                     }
                     else
                     {
@@ -287,8 +286,8 @@ namespace ixtevik
 
             // Scale fits the range into the client area with margins. A single-member
             // constellation gives a zero range and an infinite scale.
-            sX = (rc.Width - 20) / (dMaxX - dMinY);
-            sY = (rc.Height - 40) / (dMinX - dMaxY);
+            sX = (rc.Width - 20) / (dMaxX - dMinX);
+            sY = (rc.Height - 40) / (dMaxY - dMinY);
 
             gX = rc.X + 10;
             gY = rc.Y + 10;
@@ -307,11 +306,11 @@ namespace ixtevik
                         bFLag = false;
                         dViewPointH = 24 - ((CStar)alStars[i]).dLongitude;
                         dViewPointH = GetPoleViewH(dViewPointH);
-                        dViewPointX = -((CStar)alStars[i]).dLatitude;
+                        dViewPointY = -((CStar)alStars[i]).dLatitude;
                         w = ((CStar)alStars[i]).dGrade;
 
-                        iX = (int)(gX + (dViewPointH - dMinY) * sX);
-                        iY = (int)(gY + (dViewPointX - dMaxY) * sY);
+                        iX = (int)(gX + (dViewPointH - dMinX) * sX);
+                        iY = (int)(gY + (dViewPointY - dMinY) * sY);
 
                         ndx = alOneStars.Add(new CStar());
                         ((CStar)alOneStars[ndx]).sName = ((CStar)alStars[i]).sName;
@@ -376,19 +375,19 @@ namespace ixtevik
             for (i = 0; i < cLines.alLines.Count; i++)
             {
                 CLine cl = ((CLine)cLines.alLines[i]);
-                nOtherLen = ((CLine)cl).sName1.Length;
+                nOtherLen = cl.sName1.Length;
                 int dx1 = -1;
                 int dy1 = -1;
                 int dx2 = -1;
                 int dy2 = -1;
                 if (nOtherLen > nNameLength)
                 {
-                    if (((CLine)cl).sName1.Substring(nOtherLen - nNameLength, nNameLength) == sName)
+                    if (cl.sName1.Substring(nOtherLen - nNameLength, nNameLength) == sName)
                     {
                         bFLag = false;
                         for (ndx = 0; ndx < alOneStars.Count; ndx++)
                         {
-                            if (((CLine)cl).sName1.Trim() == ((CStar)alOneStars[ndx]).sName.Trim())
+                            if (cl.sName1.Trim() == ((CStar)alOneStars[ndx]).sName.Trim())
                             {
                                 dx1 = ((CStar)alOneStars[ndx]).dDispX;
                                 dy1 = ((CStar)alOneStars[ndx]).dDispY;
@@ -400,14 +399,14 @@ namespace ixtevik
                         if (!bFLag) break;
                     }
                 }
-                nOtherLen = ((CLine)cl).sName2.Length;
+                nOtherLen = cl.sName2.Length;
                 if (nOtherLen > nNameLength)
                 {
-                    if (((CLine)cl).sName2.Substring(nOtherLen - nNameLength, nNameLength) == sName)
+                    if (cl.sName2.Substring(nOtherLen - nNameLength, nNameLength) == sName)
                     {
                         for (ndx = 0; ndx < alOneStars.Count; ndx++)
                         {
-                            if (((CLine)cl).sName2.Trim() == ((CStar)alOneStars[ndx]).sName.Trim())
+                            if (cl.sName2.Trim() == ((CStar)alOneStars[ndx]).sName.Trim())
                             {
                                 dx2 = ((CStar)alOneStars[ndx]).dDispX;
                                 dy2 = ((CStar)alOneStars[ndx]).dDispY;
@@ -426,24 +425,23 @@ namespace ixtevik
         }
 
         /// <summary>
-        /// Returns the nearest plotted star within 8 pixels, or an empty string. The loop variable
-        /// dy is the list index.
+        /// Returns the nearest plotted star within 8 pixels, or an empty string.
         /// </summary>
         public string GetHoverStarName(int mx, int my)
         {
             int minR = 9999;
             int ndx = -1;
-            int dx, dy, r;
+            int i, dx, dy, r;
 
-            for (dy = 0; dy < alOneStars.Count; dy++)
+            for (i = 0; i < alOneStars.Count; i++)
             {
-                dx = ((CStar)alOneStars[dy]).dDispX - mx;
-                r = ((CStar)alOneStars[dy]).dDispY - my;
-                r = (int)Math.Sqrt(dx * dx + r * r);
+                dx = ((CStar)alOneStars[i]).dDispX - mx;
+                dy = ((CStar)alOneStars[i]).dDispY - my;
+                r = (int)Math.Sqrt(dx * dx + dy * dy);
                 if (r < minR)
                 {
                     minR = r;
-                    ndx = dy;
+                    ndx = i;
                 }
             }
             if (minR > 8) return ("");
