@@ -217,7 +217,7 @@ namespace ixtevik
         /// 惑星の描画共通処理
         /// </summary>
         /// <param name="cPlanet">惑星の属性</param>
-        /// <param name="cName">惑星の名前</param>
+        /// <param name="sName">惑星の名前</param>
         /// <param name="pn">惑星のペン</param>
         /// <param name="f">文字のフォント</param>
         /// <param name="g">描画オブジェクト</param>
@@ -225,7 +225,7 @@ namespace ixtevik
         /// <param name="dScaleX">X方向の倍率</param>
         /// <param name="dScaleY">Y方向の倍率</param>
         /// <param name="dRatio">軌道楕円の面積比</param>
-        private void PlanetProcessCommon(CPlanet cPlanet, string cName, Pen pn, Font f, Graphics g,
+        private void PlanetProcessCommon(CPlanet cPlanet, string sName, Pen pn, Font f, Graphics g,
                                          Rectangle rc, double dScaleX, double dScaleY, double dRatio)
         {
             double dRad;
@@ -264,28 +264,28 @@ namespace ixtevik
                 dDec = cPlanet.dViewAngleLati * 180 / Math.PI;
 
                 // Ｘ座標を算出する
-                double dXXX = rc.Width - dRad / 24.0 * rc.Width;
+                double dX = rc.Width - dRad / 24.0 * rc.Width;
                 // Folds X back into 0..Width. A right ascension of exactly 0h gives X = Width,
                 // which is still inside the panel.
-                if (dXXX < 0.0)
+                if (dX < 0.0)
                 {
-                    dXXX += rc.Width;
+                    dX += rc.Width;
                 }
-                if (dXXX > rc.Width)
+                if (dX > rc.Width)
                 {
-                    dXXX -= rc.Width;
+                    dX -= rc.Width;
                 }
 
-                nX = (int)((dXXX - nScrPos) * nScale);
+                nX = (int)((dX - nScrPos) * nScale);
 
-                double dYYY = rc.Height / 2 - dDec / 180.0 * rc.Height;
+                double dY = rc.Height / 2 - dDec / 180.0 * rc.Height;
                 // Subtracts the same sine term used to draw the ecliptic, so the Y position is
                 // plotted relative to the ecliptic curve rather than against the plain declination
                 // grid.
-                dYYY -= Math.Sin(dRad * Math.PI * 2.0 / 24.0) * 23.44 * dScaleY;
-                dYYY -= nScrYPos;
+                dY -= Math.Sin(dRad * Math.PI * 2.0 / 24.0) * 23.44 * dScaleY;
+                dY -= nScrYPos;
 
-                nY = (int)(dYYY * nScale);
+                nY = (int)(dY * nScale);
 
                 // A jump of more than half the panel width means right ascension wrapped across
                 // 0h/24h; restarting the segment here keeps a line from being drawn straight
@@ -301,7 +301,7 @@ namespace ixtevik
                     // Runs only on the first day of the range; resetting the previous point to the
                     // current one makes the first DrawLine a zero-length segment instead of a line
                     // from the panel origin.
-                    g.DrawString(cName, f, Brushes.DarkOrange, nX - 8, nY + 08);
+                    g.DrawString(sName, f, Brushes.DarkOrange, nX - 8, nY + 8);
                     nPrevX = nX;
                     nPrevY = nY;
                 }
