@@ -371,7 +371,7 @@ namespace ixtevik
                 rcTitle.X = 0;
                 rcTitle.Y = nTimeheight +
                             (int)((double)(day - 1) * (rc.Height - nTimeheight) / kan.Days);
-                rcTitle.Width = (int)(nDayWidth);
+                rcTitle.Width = nDayWidth;
                 rcTitle.Height = (int)((double)(rc.Height - nTimeheight) / kan.Days);
                 g.FillRectangle(Brushes.LightGray, rcTitle);
                 g.DrawRectangle(Pens.Black, rcTitle);
@@ -484,7 +484,7 @@ namespace ixtevik
             /* 分 */
             mitu = hourV - (hour * 60);
             /* 日数 */
-            day = (int)((double)(nHeight2 * nDays) / (double)(nHeight - nTimeheight)) + 1;
+            day = (int)((double)(nHeight2 * nDays) / (nHeight - nTimeheight)) + 1;
 
             /* ０時は前日の１２時から始まる */
             hour -= 12;

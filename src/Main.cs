@@ -996,9 +996,7 @@ namespace ixtevik
             // 元期を過ぎた場合は補正 pi を火星と同じく引いてください。
             // それでも、一分くらいずれが生じるようだ。
 
-            double b2 = this.cEarth.dRevolutionAngle - Math.PI;
-
-            a1 = b2*12/Math.PI;
+            a1 = (this.cEarth.dRevolutionAngle - Math.PI)*12/Math.PI;
             double Hour2 = a1;
 
             b1 = 0;
@@ -1648,7 +1646,6 @@ namespace ixtevik
                 MessageBox.Show("観測日の入力が異常であるため、惑星エクスプローラを開くことができませんでした。\n正しい日付を入力してください。");
                 return;
             }
-            f1.dtParent = wDtParent;
             f1.sKei = this.lblToukei.Text;
             f1.sI = this.lblHokui.Text;
             f1.cGrid = this.cGrid;
